@@ -886,6 +886,7 @@ namespace WMASyncLyric
             if (lyricEdited && !confirmDestroy())
             {
                 e.Cancel = true;
+                return;
             }
 
             try
@@ -2302,7 +2303,7 @@ namespace WMASyncLyric
                 {
                     if (ret == (int)enumErrorCS.NoProblem)
                     {
-                        lList.Add(new lyricList(lyr, tme, lList.Count));
+                        lList.Add(new lyricList(lyr, tme, cnt));
                         // 直留チェックでわずかな差ですり抜けるのをカバー
                         if (tme >= 600000)
                         {
@@ -2370,9 +2371,9 @@ namespace WMASyncLyric
                 if (lyricCnt > 0 && lList[lyricCnt - 1].lTime > tme + SafeOverTime)
                 {
                     // orginalLineAddress is the index in the split list without empty lines. It is
-                    // used to look up textLyric.Lines.
+                    // used to look up that same list.
                     int lNo = lList[lyricCnt - 1].orginalLineAddress;
-                    string tls = textLyric.Lines[lNo];
+                    string tls = lines[lNo];
                     if (tls.Length > 28)
                     {
                         tls = tls.Substring(0, 24) + " ...";
@@ -2412,8 +2413,8 @@ namespace WMASyncLyric
                 {
                     int lNoP = lList[goesLoop - 1].orginalLineAddress;
                     int lNo = lList[goesLoop].orginalLineAddress;
-                    string tlsP = textLyric.Lines[lNoP];
-                    string tls = textLyric.Lines[lNo];
+                    string tlsP = lines[lNoP];
+                    string tls = lines[lNo];
                     if (tlsP.Length > 28)
                     {
                         tlsP = tlsP.Substring(0, 24) + " ...";
