@@ -199,5 +199,107 @@ namespace WMAMagicTests
                 Assert.True(Ui.get<Timer>(form, "timerFormActivate").Enabled);
             }
         }
+
+        [Fact]
+        public void TypedLineEndsAreCopiedAndWrittenAsSeparateLines()
+        {
+            string path = Ui.copySample();
+            using (Form form = Ui.open(path))
+            {
+                Ui.get<TextBox>(form, "textLyric").Text = "[0:01.000]two\n[0:00.500]one\n";
+                Ui.click(form, "MenuItemCopyToClipBourdMS000");
+                Assert.Equal("[0:00.500]one\r\n[0:01.000]two\r\n", Clipboard.GetText());
+                Ui.click(form, "buttonWriteSyncLyric");
+            }
+            Assert.Equal(new[] { "歌詞|500:one|1000:two" }, sets(path));
+        }
+
+        [Fact]
+        public void CopyPutsTheLinesInTimeOrderInEachFormat()
+        {
+            string[] menus =
+            {
+                "MenuItemCopyToClipBourdMS000", "MenuItemCopyToClipBourdS000", "MenuItemCopyToClipBourdMMSS00",
+                "MenuItemCopyToClipBourdS000Tab", "MenuItemCopyToClipBourdMSS000Tab"
+            };
+            string[] expected =
+            {
+                "[0:00.250]one\r\n[1:01.500]two\r\n", "[000.250]one\r\n[061.500]two\r\n",
+                "[00:00:25]one\r\n[01:01:50]two\r\n", "0.250\tone\r\n61.500\ttwo\r\n",
+                "0:00.250\tone\r\n1:01.500\ttwo\r\n"
+            };
+            using (Form form = Ui.open(Ui.copySample()))
+            {
+                Ui.get<TextBox>(form, "textLyric").Text = "[1:01.500]two\r\n[0:00.250]one\r\n";
+                for (int i = 0; i < menus.Length; i++)
+                {
+                    Clipboard.Clear();
+                    Ui.click(form, menus[i]);
+                    Assert.Equal(expected[i], Clipboard.GetText());
+                    Clipboard.Clear();
+                    Ui.get<ComboBox>(form, "comboBoxCopyType").SelectedIndex = i;
+                    Ui.click(form, "buttonCopytoClipBourd");
+                    Assert.Equal(expected[i], Clipboard.GetText());
+                }
+                Ui.get<TextBox>(form, "textLyric").Text = "[100:00.000]late\r\n";
+                Assert.Equal(1, Ui.answer(form, DialogResult.OK, () => Ui.click(form, "MenuItemCopyToClipBourdMMSS00")));
+                Assert.Equal("0:00.250\tone\r\n1:01.500\ttwo\r\n", Clipboard.GetText());
+            }
+        }
+
+        [Fact]
+        public void CloseAsksAboutAnEditThenClearsTheFile()
+        {
+            string path = Ui.copySample();
+            using (Form form = Ui.open(path))
+            {
+                TextBox lyric = Ui.get<TextBox>(form, "textLyric");
+                lyric.Text = "[0:00.100]edited\r\n";
+                Assert.Equal(1, Ui.answer(form, DialogResult.Cancel, () => Ui.click(form, "MenuItemClose")));
+                Assert.Equal(path, Ui.get<TextBox>(form, "textFileName").Text);
+                Assert.Equal("[0:00.100]edited\r\n", lyric.Text);
+                Assert.Equal(1, Ui.answer(form, DialogResult.OK, () => Ui.click(form, "MenuItemClose")));
+                Assert.Equal("", Ui.get<TextBox>(form, "textFileName").Text);
+                Assert.Equal("", Ui.get<TextBox>(form, "textBoxTitle").Text);
+                Assert.Equal("--:--", Ui.get<Label>(form, "labelDPlayTime").Text);
+                Assert.Equal("", lyric.Text);
+            }
+        }
+
+        [Fact]
+        public void WriteAndQuitStoresTheSetAndClosesTheWindow()
+        {
+            string path = Ui.copySample();
+            using (Form form = Ui.open(path))
+            {
+                Ui.get<TextBox>(form, "textLyric").Text = "[0:00.300]last\r\n";
+                Assert.Equal(0, Ui.answer(form, DialogResult.Cancel, () => Ui.click(form, "MenuItemWriteLyricAndQuit")));
+                Assert.False(form.Visible);
+            }
+            Assert.Equal(new[] { "歌詞|300:last" }, sets(path));
+        }
+
+        [Fact]
+        public void SelectAllSelectsTheWholeLyric()
+        {
+            using (Form form = Ui.open(withSets("first", "second")))
+            {
+                TextBox lyric = Ui.get<TextBox>(form, "textLyric");
+                Ui.click(form, "MenuItemSelectAll");
+                Assert.Equal(lyric.Text, lyric.SelectedText);
+            }
+        }
+
+        [Fact]
+        public void AboutOpensItsBoxAndTheWindowGoesOn()
+        {
+            string path = Ui.copySample();
+            using (Form form = Ui.open(path))
+            {
+                Assert.Equal(1, Ui.answer(form, DialogResult.OK, () => Ui.click(form, "MenuItemAbout")));
+                write(form, "[0:00.100]after\r\n");
+            }
+            Assert.Equal(new[] { "歌詞|100:after" }, sets(path));
+        }
     }
 }

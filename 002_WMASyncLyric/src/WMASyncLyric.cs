@@ -2280,7 +2280,7 @@ namespace WMASyncLyric
             List<lyricList> lList = new List<lyricList>();
 
             string[] lines;
-            string[] sep = new string[] { "\r\n" };
+            string[] sep = new string[] { "\r\n", "\n" };
             string Lyrics = textLyric.Text;
 
             // 歌詞一行ごと取り出す
@@ -2690,7 +2690,7 @@ namespace WMASyncLyric
             List<lyricList> lList = new List<lyricList>();
 
             string[] lines;
-            string[] sep = new string[] { "\r\n" };
+            string[] sep = new string[] { "\r\n", "\n" };
             string Lyrics = textLyric.Text;
 
             lines = Lyrics.Split(sep, StringSplitOptions.RemoveEmptyEntries);
@@ -2973,7 +2973,9 @@ namespace WMASyncLyric
         private void MenuItemSelectAll_Click(object sender, EventArgs e)
         {
             textLyric.Select();
-            textLyric.SelectAll();
+            // Mono's SelectAll clears the selection when the caret stands at the end of the text
+            // or everything is already selected, as after focusing the box.
+            textLyric.Select(0, textLyric.Text.Length);
         }
 
 
