@@ -241,9 +241,12 @@ namespace WMAMagicTests
                     Ui.click(form, "buttonCopytoClipBourd");
                     Assert.Equal(expected[i], Clipboard.GetText());
                 }
+                Ui.get<TextBox>(form, "textLyric").Text = "[0:59.995]x\r\n";
+                Ui.click(form, "MenuItemCopyToClipBourdMMSS00");
+                Assert.Equal("[00:59:99]x\r\n", Clipboard.GetText());
                 Ui.get<TextBox>(form, "textLyric").Text = "[100:00.000]late\r\n";
                 Assert.Equal(1, Ui.answer(form, DialogResult.OK, () => Ui.click(form, "MenuItemCopyToClipBourdMMSS00")));
-                Assert.Equal("0:00.250\tone\r\n1:01.500\ttwo\r\n", Clipboard.GetText());
+                Assert.Equal("[00:59:99]x\r\n", Clipboard.GetText());
             }
         }
 

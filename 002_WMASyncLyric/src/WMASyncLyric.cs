@@ -271,10 +271,8 @@ namespace WMASyncLyric
                 string str32or64;
                 string str32or64DLL;
 
-                // The labels here are reversed from what the values suggest: the value 0 prints as
-                // "64 bit".
-                str32or64 = (dllWMASyncLyric64Bit == 0) ? "64 bit" : "32 bit";
-                str32or64DLL = (dllWin64 == 0) ? "64 bit" : "32 bit";
+                str32or64 = (dllWMASyncLyric64Bit == 0) ? "32 bit" : "64 bit";
+                str32or64DLL = (dllWin64 == 0) ? "32 bit" : "64 bit";
                 dllErrorMsg = "WMAMagic-SLyric.exe needs WMAMagic.dll version: " +
                         str32or64 +
                         "\nWMAMagic.dll: " + str32or64DLL;
@@ -1855,8 +1853,8 @@ namespace WMASyncLyric
                         w[0] = iTime / 60000;
                         w[1] = (iTime % 60000) / 1000;
                         // The milliseconds are rounded to hundredths, so 83456 ms gives 45.6,
-                        // which rounds to 46.
-                        w[2] = Math.Round((decimal)(iTime % 1000) / 10, 0);
+                        // which rounds to 46. 995 ms and more stay at 99, a two-digit field.
+                        w[2] = Math.Min(Math.Round((decimal)(iTime % 1000) / 10, 0), 99);
                         oLyric = String.Format(localNumberFormatInfo, @"[{0:00}:{1:00}:{2:00}]", w) + tempLyric;
                         break;
 
