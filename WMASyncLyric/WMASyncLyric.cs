@@ -92,7 +92,7 @@ namespace WMASyncLyric
         {
             /// <summary>
             /// The order must match both the combo box items and the menu accelerators &amp;1 to
-            /// &amp;5. The copy handlers pass these indices as plain numbers 0 to 4.
+            /// &amp;5. The copy handlers pass these values to CopytoClipBourd.
             /// </summary>
             MSS000,
             S000,
@@ -412,11 +412,11 @@ namespace WMASyncLyric
             comboBoxCopyType.Items.AddRange(ct);
             comboBoxCopyType.SelectedIndex = 0;
             // The "&n" accelerator is the enum value + 1, so MSS000 becomes &1.
-            MenuItemCopyToClipBourdMS000.Text = ct[0] + "(&" + ((int)copyTypeList.MSS000 + 1).ToString() + ")";
-            MenuItemCopyToClipBourdS000.Text = ct[1] + "(&" + ((int)copyTypeList.S000 + 1).ToString() + ")";
-            MenuItemCopyToClipBourdMMSS00.Text = ct[2] + "(&" + ((int)copyTypeList.MMSS00 + 1).ToString() + ")";
-            MenuItemCopyToClipBourdS000Tab.Text = ct[3] + "(&" + ((int)copyTypeList.S000Tab + 1).ToString() + ")";
-            MenuItemCopyToClipBourdMSS000Tab.Text = ct[4] + "(&" + ((int)copyTypeList.MSS000Tab + 1).ToString() + ")";
+            MenuItemCopyToClipBourdMS000.Text = ct[(int)copyTypeList.MSS000] + "(&" + ((int)copyTypeList.MSS000 + 1).ToString() + ")";
+            MenuItemCopyToClipBourdS000.Text = ct[(int)copyTypeList.S000] + "(&" + ((int)copyTypeList.S000 + 1).ToString() + ")";
+            MenuItemCopyToClipBourdMMSS00.Text = ct[(int)copyTypeList.MMSS00] + "(&" + ((int)copyTypeList.MMSS00 + 1).ToString() + ")";
+            MenuItemCopyToClipBourdS000Tab.Text = ct[(int)copyTypeList.S000Tab] + "(&" + ((int)copyTypeList.S000Tab + 1).ToString() + ")";
+            MenuItemCopyToClipBourdMSS000Tab.Text = ct[(int)copyTypeList.MSS000Tab] + "(&" + ((int)copyTypeList.MSS000Tab + 1).ToString() + ")";
 
             // Input の説明
             string sampleLyricSyntax;
@@ -538,26 +538,26 @@ namespace WMASyncLyric
                             {
                                 // Positive codes here come from eraseLyric, i.e. from
                                 // WMAMagicFuncs: 0 erased, 1 nothing to erase.
-                                case 0:
+                                case (int)WMAMagicFuncs.enumError.NoProblem:
                                     icon = (int)MessageBoxIcon.Information;
                                     msg = Resources.SuccessEraseLyric;
                                     break;
-                                case 1:
+                                case (int)WMAMagicFuncs.enumError.LyricNotExist:
                                     icon = (int)MessageBoxIcon.Information;
                                     msg = Resources.LyricNotExist;
                                     break;
-                                case 10:
-                                case 12:
+                                case (int)enumErrorCPP.FaultGetAttribute:
+                                case (int)enumErrorCPP.FaultDeleteAttribute:
                                     icon = (int)MessageBoxIcon.Error;
                                     msg = Resources.FaultEraseLylic;
                                     break;
 
-                                case 40:
+                                case (int)WMAMagicFuncs.enumError.NotWindowsMedia:
                                     icon = (int)MessageBoxIcon.Error;
                                     msg = Resources.NotWindowsMedia;
                                     break;
 
-                                case 129:
+                                case (int)enumErrorCPP.FileNotOpen:
                                     icon = (int)MessageBoxIcon.Error;
                                     msg = Resources.InternalError;
                                     break;
@@ -1087,17 +1087,17 @@ namespace WMASyncLyric
                         dumy = "";
                         break;
 
-                    case 10:
-                    case 70:
-                    case 72:
+                    case (int)enumErrorCPP.FaultGetAttribute:
+                    case (int)enumErrorCPP.FaultWMCreateEditor:
+                    case (int)enumErrorCPP.FaultIWMHeaderInfo:
                         dumy = Resources.FaultInit.Replace(@"\n", "\n");
                         break;
 
-                    case 71:
+                    case (int)enumErrorCPP.FaultFileOpen:
                         dumy = Resources.FaultFileOpen.Replace(@"\n", "\n");
                         break;
 
-                    case 13:
+                    case (int)enumErrorCPP.WriteError:
                         dumy = Resources.FaultFileWrite.Replace(@"\n", "\n");
                         break;
 
@@ -1110,7 +1110,7 @@ namespace WMASyncLyric
                         break;
 
                     // DLL 引数渡しエラー
-                    case 41:
+                    case (int)enumErrorCPP.NotSupportTimeFormat:
                         dumy = Resources.TimeFormatNotSupport.Replace(@"\n", "\n");
                         break;
 
@@ -1120,10 +1120,10 @@ namespace WMASyncLyric
                         break;
 
                     // DLL 内部エラー
-                    case 100:
-                    case 129:
-                    case 130:
-                    case 131:
+                    case (int)enumErrorCPP.FaultStringCopy:
+                    case (int)enumErrorCPP.FileNotOpen:
+                    case (int)enumErrorCPP.IllegalBufferSize:
+                    case (int)enumErrorCPP.IllegalBufferAcsess:
                         dumy = Resources.InternalError.Replace(@"\n", "\n");
                         break;
 
@@ -1595,7 +1595,7 @@ namespace WMASyncLyric
 
                 // A textToBig result from setTextLyric replaces LyricIsEmpty, so the user hears
                 // about the truncation.
-                if (ret != 0)
+                if (ret != (int)enumErrorCS.NoProblem)
                 {
                     retVal = ret;
                 }
@@ -2494,17 +2494,17 @@ namespace WMASyncLyric
                         return (int)WMAMagicFuncs.enumError.FaultSetLyric;
 
                     // ファイルの保存に失敗
-                    case 71:
+                    case (int)enumErrorCPP.FaultFileOpen:
                         setEnablePlay(false);
                         setEnableWriteLyric(false);
                         setEnableIndexNumber(false);
                         return (int)enumErrorCS.FaultReOpen;
 
                     // バグまたはグローバル権限上の問題 再起動したら直る?
-                    case 100:
-                    case 130:
-                    case 134:
-                    case 135:
+                    case (int)enumErrorCPP.FaultStringCopy:
+                    case (int)enumErrorCPP.IllegalBufferSize:
+                    case (int)enumErrorCPP.RequestAttributeMissMatch:
+                    case (int)enumErrorCPP.IllegalIndexAddress:
                         return (int)enumErrorCS.Unknown;
 
                     default:
@@ -2815,23 +2815,23 @@ namespace WMASyncLyric
             int selIndex = comboBoxCopyType.SelectedIndex;
             switch (selIndex)
             {
-                case 0:
-                    CopytoClipBourd(0);
+                case (int)copyTypeList.MSS000:
+                    CopytoClipBourd((int)copyTypeList.MSS000);
                     break;
 
-                case 1:
-                    CopytoClipBourd(1);
+                case (int)copyTypeList.S000:
+                    CopytoClipBourd((int)copyTypeList.S000);
                     break;
 
-                case 2:
-                    CopytoClipBourd(2);
+                case (int)copyTypeList.MMSS00:
+                    CopytoClipBourd((int)copyTypeList.MMSS00);
                     break;
 
-                case 3:
-                    CopytoClipBourd(3);
+                case (int)copyTypeList.S000Tab:
+                    CopytoClipBourd((int)copyTypeList.S000Tab);
                     break;
-                case 4:
-                    CopytoClipBourd(4);
+                case (int)copyTypeList.MSS000Tab:
+                    CopytoClipBourd((int)copyTypeList.MSS000Tab);
                     break;
             }
         }
@@ -2843,7 +2843,7 @@ namespace WMASyncLyric
         /// </summary>
         private void MenuItemCopyToClipBourdMS000_Click(object sender, EventArgs e)
         {
-            CopytoClipBourd(0);
+            CopytoClipBourd((int)copyTypeList.MSS000);
         }
 
 
@@ -2853,7 +2853,7 @@ namespace WMASyncLyric
         /// </summary>
         private void MenuItemCopyToClipBourdS000_Click(object sender, EventArgs e)
         {
-            CopytoClipBourd(1);
+            CopytoClipBourd((int)copyTypeList.S000);
         }
 
 
@@ -2863,7 +2863,7 @@ namespace WMASyncLyric
         /// </summary>
         private void MenuItemCopyToClipBourdMMSS00_Click(object sender, EventArgs e)
         {
-            CopytoClipBourd(2);
+            CopytoClipBourd((int)copyTypeList.MMSS00);
         }
 
 
@@ -2873,7 +2873,7 @@ namespace WMASyncLyric
         /// </summary>
         private void MenuItemCopyToClipBourdS000Tab_Click(object sender, EventArgs e)
         {
-            CopytoClipBourd(3);
+            CopytoClipBourd((int)copyTypeList.S000Tab);
         }
 
 
@@ -2883,7 +2883,7 @@ namespace WMASyncLyric
         /// </summary>
         private void MenuItemCopyToClipBourdMSS000Tab_Click(object sender, EventArgs e)
         {
-            CopytoClipBourd(4);
+            CopytoClipBourd((int)copyTypeList.MSS000Tab);
         }
 
 
