@@ -940,12 +940,12 @@ namespace WMASyncLyric
         /// <param name="ret"> 戻り値 </param>
         private void ShowMessage(int ret, int eLineAdr, string eTarget)
         {
-            string dumy = getErrorMessage(ret, eLineAdr, eTarget);
+            string msg = getErrorMessage(ret, eLineAdr, eTarget);
 
-            if (dumy != "")
+            if (msg != "")
             {
                 MessageBox.Show(
-                    dumy,
+                    msg,
                     "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -980,7 +980,7 @@ namespace WMASyncLyric
         /// <param name="ret"> 戻り値 </param>
         private string getErrorMessage(int ret, int eLineAdr, string eTarget)
         {
-            string dumy;
+            string msg;
 
             // 処理対象のエラー
             if (ret <= 0)
@@ -990,33 +990,33 @@ namespace WMASyncLyric
                     case (int)enumErrorCS.NoProblem:
                     case (int)enumErrorCS.canselSelectFile:
                     case (int)enumErrorCS.LyricIsEmpty:
-                        dumy = "";
+                        msg = "";
                         break;
 
                     case (int)enumErrorCS.textToBig:
                         // Resource strings store line breaks as the two characters "\n". They are
                         // turned into real newlines here.
-                        dumy = Resources.LyricTextToBig.Replace(@"\n", "\n");
+                        msg = Resources.LyricTextToBig.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.LyricDescToLong:
-                        dumy = Resources.LyricDescToLong.Replace(@"\n", "\n");
+                        msg = Resources.LyricDescToLong.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.FileNameIsEmpty:
-                        dumy = Resources.FileNameIsEmpty.Replace(@"\n", "\n");
+                        msg = Resources.FileNameIsEmpty.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.TimeOverRange:
-                        dumy = Resources.TimeOverRange.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}:", eLineAdr) + "[" + eTarget + "]";
+                        msg = Resources.TimeOverRange.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}:", eLineAdr) + "[" + eTarget + "]";
                         break;
 
                     case (int)enumErrorCS.TimeStringInvalid:
-                        dumy = Resources.TimeStringInvalid.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}: ", eLineAdr) + "[" + eTarget + "]";
+                        msg = Resources.TimeStringInvalid.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}: ", eLineAdr) + "[" + eTarget + "]";
                         break;
 
                     case (int)enumErrorCS.TimeStringFormatException:
-                        dumy = Resources.TimeStringInvalid.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}: ", eLineAdr) + "[" + eTarget + "]";
+                        msg = Resources.TimeStringInvalid.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}: ", eLineAdr) + "[" + eTarget + "]";
                         break;
 
                     case (int)enumErrorCS.LyricStringInvalid:
@@ -1031,47 +1031,47 @@ namespace WMASyncLyric
                         {
                             t = eTarget;
                         }
-                        dumy = Resources.TimeStringNothing.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}: ", eLineAdr) + t;
+                        msg = Resources.TimeStringNothing.Replace(@"\n", "\n") + "\n" + string.Format("Line {0:D}: ", eLineAdr) + t;
                         break;
 
                     case (int)enumErrorCS.InvalidTimeInterval:
-                        dumy = Resources.InvalidTimeInterval.Replace(@"\n", "\n") + "\n" + eTarget;
+                        msg = Resources.InvalidTimeInterval.Replace(@"\n", "\n") + "\n" + eTarget;
                         break;
 
                     case (int)enumErrorCS.TimeIntervalZero:
-                        dumy = Resources.TimeIntervalZero.Replace(@"\n", "\n") + "\n" + eTarget;
+                        msg = Resources.TimeIntervalZero.Replace(@"\n", "\n") + "\n" + eTarget;
                         break;
 
                     case (int)enumErrorCS.InvalidTimeMax:
-                        dumy = Resources.InvalidTimeMax.Replace(@"\n", "\n") + "\n" + eTarget;
+                        msg = Resources.InvalidTimeMax.Replace(@"\n", "\n") + "\n" + eTarget;
                         break;
 
                     case (int)enumErrorCS.FaultReOpen:
-                        dumy = Resources.FaultFileReOpen.Replace(@"\n", "\n");
+                        msg = Resources.FaultFileReOpen.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.FaultDeleteLyric:
-                        dumy = Resources.FaultDeleteLylic.Replace(@"\n", "\n");
+                        msg = Resources.FaultDeleteLylic.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.CannotContinue:
-                        dumy = Resources.CannotContinue.Replace(@"\n", "\n");
+                        msg = Resources.CannotContinue.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.FileNameToShort:
-                        dumy = Resources.FileNameWrong.Replace(@"\n", "\n");
+                        msg = Resources.FileNameWrong.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.NotWMA:
-                        dumy = Resources.NotWindowsMedia.Replace(@"\n", "\n");
+                        msg = Resources.NotWindowsMedia.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCS.LyricToBig:
-                        dumy = Resources.LyricToBigForWrite.Replace(@"\n", "\n");
+                        msg = Resources.LyricToBigForWrite.Replace(@"\n", "\n");
                         break;
 
                     default:
-                        dumy = Resources.ErrorUnknown.Replace(@"\n", "\n");
+                        msg = Resources.ErrorUnknown.Replace(@"\n", "\n");
                         break;
                 }
             }
@@ -1084,39 +1084,39 @@ namespace WMASyncLyric
                     // normal outcomes when opening, so no message is shown.
                     case (int)WMAMagicFuncs.enumError.LyricNotExist:
                     case (int)WMAMagicFuncs.enumError.IsNotTimestampFormatException:
-                        dumy = "";
+                        msg = "";
                         break;
 
                     case (int)enumErrorCPP.FaultGetAttribute:
                     case (int)enumErrorCPP.FaultWMCreateEditor:
                     case (int)enumErrorCPP.FaultIWMHeaderInfo:
-                        dumy = Resources.FaultInit.Replace(@"\n", "\n");
+                        msg = Resources.FaultInit.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCPP.FaultFileOpen:
-                        dumy = Resources.FaultFileOpen.Replace(@"\n", "\n");
+                        msg = Resources.FaultFileOpen.Replace(@"\n", "\n");
                         break;
 
                     case (int)enumErrorCPP.WriteError:
-                        dumy = Resources.FaultFileWrite.Replace(@"\n", "\n");
+                        msg = Resources.FaultFileWrite.Replace(@"\n", "\n");
                         break;
 
                     case (int)WMAMagicFuncs.enumError.FaultSetLyric:
-                        dumy = Resources.FaultSetLyric.Replace(@"\n", "\n");
+                        msg = Resources.FaultSetLyric.Replace(@"\n", "\n");
                         break;
 
                     case (int)WMAMagicFuncs.enumError.NotWindowsMedia:
-                        dumy = Resources.NotWindowsMedia.Replace(@"\n", "\n");
+                        msg = Resources.NotWindowsMedia.Replace(@"\n", "\n");
                         break;
 
                     // DLL 引数渡しエラー
                     case (int)enumErrorCPP.NotSupportTimeFormat:
-                        dumy = Resources.TimeFormatNotSupport.Replace(@"\n", "\n");
+                        msg = Resources.TimeFormatNotSupport.Replace(@"\n", "\n");
                         break;
 
                     // DLL 引数渡しエラー
                     case (int)WMAMagicFuncs.enumError.LyricEqualZero:
-                        dumy = Resources.MediaNotLyric.Replace(@"\n", "\n");
+                        msg = Resources.MediaNotLyric.Replace(@"\n", "\n");
                         break;
 
                     // DLL 内部エラー
@@ -1124,15 +1124,15 @@ namespace WMASyncLyric
                     case (int)enumErrorCPP.FileNotOpen:
                     case (int)enumErrorCPP.IllegalBufferSize:
                     case (int)enumErrorCPP.IllegalBufferAcsess:
-                        dumy = Resources.InternalError.Replace(@"\n", "\n");
+                        msg = Resources.InternalError.Replace(@"\n", "\n");
                         break;
 
                     default:
-                        dumy = Resources.ErrorUnknown.Replace(@"\n", "\n");
+                        msg = Resources.ErrorUnknown.Replace(@"\n", "\n");
                         break;
                 }
             }
-            return dumy;
+            return msg;
         }
 
 
@@ -1426,22 +1426,22 @@ namespace WMASyncLyric
             textBoxWriter.Text = "";
             textBoxComposer.Text = "";
             labelDPlayTime.Text = "--:--";
-            string tmpMMDataParente = null;
-            if (tmpWMM.getTitle(ref tmpMMDataParente) == (int)WMAMagicFuncs.enumError.NoProblem)
+            string tmpMediaInfo = null;
+            if (tmpWMM.getTitle(ref tmpMediaInfo) == (int)WMAMagicFuncs.enumError.NoProblem)
             {
-                textBoxTitle.Text = tmpMMDataParente;
+                textBoxTitle.Text = tmpMediaInfo;
             }
-            if (tmpWMM.getArtist(ref tmpMMDataParente) == (int)WMAMagicFuncs.enumError.NoProblem)
+            if (tmpWMM.getArtist(ref tmpMediaInfo) == (int)WMAMagicFuncs.enumError.NoProblem)
             {
-                textBoxArtist.Text = tmpMMDataParente;
+                textBoxArtist.Text = tmpMediaInfo;
             }
-            if (tmpWMM.getWriter(ref tmpMMDataParente) == (int)WMAMagicFuncs.enumError.NoProblem)
+            if (tmpWMM.getWriter(ref tmpMediaInfo) == (int)WMAMagicFuncs.enumError.NoProblem)
             {
-                textBoxWriter.Text = tmpMMDataParente;
+                textBoxWriter.Text = tmpMediaInfo;
             }
-            if (tmpWMM.getComposer(ref tmpMMDataParente) == (int)WMAMagicFuncs.enumError.NoProblem)
+            if (tmpWMM.getComposer(ref tmpMediaInfo) == (int)WMAMagicFuncs.enumError.NoProblem)
             {
-                textBoxComposer.Text = tmpMMDataParente;
+                textBoxComposer.Text = tmpMediaInfo;
             }
             ulong duration100ns = 0;
             decimal duration = 0;
@@ -1462,34 +1462,34 @@ namespace WMASyncLyric
             tmpWMM.getSubTitle(ref wmaSubT);
             tmpWMM.getAlbumTitle(ref wmaAlbT);
             tmpWMM.getAlbumArtist(ref wmaAlbA);
-            string timgUEW;
+            string titleToolTip;
             // The sub-title tooltip appears only when a title exists. The album title line is
             // appended after a newline only when both are present.
-            string timgSt = (wmaSubT.Trim() == "") ? "" : wmaSubT.Trim();
-            timgUEW = (textBoxTitle.Text.Trim() == "") ?
+            string subTitle = (wmaSubT.Trim() == "") ? "" : wmaSubT.Trim();
+            titleToolTip = (textBoxTitle.Text.Trim() == "") ?
                         "" :
-                        timgSt.Trim() == "" ?
+                        subTitle.Trim() == "" ?
                             "" :
-                            Resources.SubTitle+": " + timgSt.Trim();
-            timgUEW +=
-                        (timgSt.Trim() != "" && wmaAlbT.Trim() != "") ?
+                            Resources.SubTitle+": " + subTitle.Trim();
+            titleToolTip +=
+                        (subTitle.Trim() != "" && wmaAlbT.Trim() != "") ?
                             "\n" :
                             "";
-            timgUEW +=
+            titleToolTip +=
                         wmaAlbT.Trim() == "" ?
                             "" :
                             Resources.AlbumTitle + ": " + wmaAlbT.Trim();
-            string timgArtisyE;
+            string artistToolTip;
             // The album artist appears only when it differs from the track artist.
-            timgArtisyE =
+            artistToolTip =
                         (textBoxArtist.Text.Trim() == "" || wmaAlbA.Trim() == "" || wmaAlbA.Trim() == textBoxArtist.Text.Trim()) ?
                             "" :
                             Resources.AlbumArtist + ": " + wmaAlbA.Trim();
 
-            toolTipWMAMagicSLyric.SetToolTip(labelTitle, timgUEW);
-            toolTipWMAMagicSLyric.SetToolTip(textBoxTitle, timgUEW);
-            toolTipWMAMagicSLyric.SetToolTip(labelArtist, timgArtisyE);
-            toolTipWMAMagicSLyric.SetToolTip(textBoxArtist, timgArtisyE);
+            toolTipWMAMagicSLyric.SetToolTip(labelTitle, titleToolTip);
+            toolTipWMAMagicSLyric.SetToolTip(textBoxTitle, titleToolTip);
+            toolTipWMAMagicSLyric.SetToolTip(labelArtist, artistToolTip);
+            toolTipWMAMagicSLyric.SetToolTip(textBoxArtist, artistToolTip);
 
 
 
