@@ -401,9 +401,8 @@ namespace WMASyncLyric
             string dpt = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
             string dp = localNumberFormatInfo.NumberDecimalSeparator;
             string lc = Resources.LyricOfComboCopyType;
-            string[] ct = new string[0];
             // Array length = copyTypeList.END (5). Each slot is then addressed by its enum value.
-            Array.Resize(ref ct, (int)copyTypeList.END);
+            string[] ct = new string[(int)copyTypeList.END];
             ct[(int)copyTypeList.MSS000] = "[m:ss" + dp + "000]" + lc;
             ct[(int)copyTypeList.S000] = "[s" + dp + "000]" + lc;
             ct[(int)copyTypeList.MMSS00] = "[mm:ss:00]" + lc;
@@ -514,7 +513,7 @@ namespace WMASyncLyric
                     try
                     {
                         int retVal = eraseLyric(argv[1]);
-                        int icon = 0;
+                        MessageBoxIcon icon = MessageBoxIcon.None;
                         string msg = "";
 
                         if (retVal < 0)
@@ -527,7 +526,7 @@ namespace WMASyncLyric
                                     break;
 
                                 default:
-                                    icon = (int)MessageBoxIcon.Error;
+                                    icon = MessageBoxIcon.Error;
                                     msg = Resources.ErrorUnknown;
                                     break;
                             }
@@ -539,31 +538,31 @@ namespace WMASyncLyric
                                 // Positive codes here come from eraseLyric, i.e. from
                                 // WMAMagicFuncs: 0 erased, 1 nothing to erase.
                                 case (int)WMAMagicFuncs.enumError.NoProblem:
-                                    icon = (int)MessageBoxIcon.Information;
+                                    icon = MessageBoxIcon.Information;
                                     msg = Resources.SuccessEraseLyric;
                                     break;
                                 case (int)WMAMagicFuncs.enumError.LyricNotExist:
-                                    icon = (int)MessageBoxIcon.Information;
+                                    icon = MessageBoxIcon.Information;
                                     msg = Resources.LyricNotExist;
                                     break;
                                 case (int)enumErrorCPP.FaultGetAttribute:
                                 case (int)enumErrorCPP.FaultDeleteAttribute:
-                                    icon = (int)MessageBoxIcon.Error;
+                                    icon = MessageBoxIcon.Error;
                                     msg = Resources.FaultEraseLylic;
                                     break;
 
                                 case (int)WMAMagicFuncs.enumError.NotWindowsMedia:
-                                    icon = (int)MessageBoxIcon.Error;
+                                    icon = MessageBoxIcon.Error;
                                     msg = Resources.NotWindowsMedia;
                                     break;
 
                                 case (int)enumErrorCPP.FileNotOpen:
-                                    icon = (int)MessageBoxIcon.Error;
+                                    icon = MessageBoxIcon.Error;
                                     msg = Resources.InternalError;
                                     break;
 
                                 default:
-                                    icon = (int)MessageBoxIcon.Error;
+                                    icon = MessageBoxIcon.Error;
                                     msg = Resources.ErrorUnknown;
                                     break;
                             }
@@ -572,7 +571,7 @@ namespace WMASyncLyric
                         {
                             MessageBox.Show(
                                 msg,
-                                "", MessageBoxButtons.OK, (MessageBoxIcon)icon);
+                                "", MessageBoxButtons.OK, icon);
                         }
                     }
                     catch
@@ -1771,7 +1770,7 @@ namespace WMASyncLyric
             }
             if (comboBoxContentsType.Items.Count > 0)
             {
-                if (((int)contentsType + 1) > comboBoxContentsType.Items.Count)
+                if ((contentsType + 1) > comboBoxContentsType.Items.Count)
                 {
                     comboBoxContentsType.SelectedIndex = -1;
                 }
@@ -1822,8 +1821,7 @@ namespace WMASyncLyric
             // Format
             try
             {
-                int no = formatType;
-                switch (no)
+                switch (formatType)
                 {
                     case (int)copyTypeList.MSS000:
                         // 2279999 ms becomes minutes 37 and seconds 59.999, giving "[37:59.999]".
@@ -1922,8 +1920,8 @@ namespace WMASyncLyric
 
             char[] bracket = { ']' };
             char[] colon = { ':' };
-            string[] sBracket = new string[2];
-            string[] sColon = new string[4];
+            string[] sBracket;
+            string[] sColon;
             // Splits only at the first ']', so ']' may still appear inside the lyric text.
             sBracket = tmpLyric.Split(bracket, 2);
             if (sBracket.Length != 2)
@@ -2128,7 +2126,7 @@ namespace WMASyncLyric
                             oLyricStr = sBracket[0];
                             return (int)enumErrorCS.TimeStringInvalid;
                         }
-                        tmpOTime = ((decimal)mint * 60) + ((decimal)sint) + ((decimal)hint * (decimal)0.001);
+                        tmpOTime = mint * 60 + sint + hint * 0.001m;
                         break;
 
                     default:
@@ -2156,8 +2154,7 @@ namespace WMASyncLyric
 
             // Converts to milliseconds. Fractions below 1 ms are truncated, so 1.2345 s becomes
             // 1234.
-            uint oTimeT = (uint)(tmpOTime * 1000);
-            oTime = oTimeT;
+            oTime = (uint)(tmpOTime * 1000);
             oLyricStr = tmpStr;
             retVal = 0;
 
@@ -3224,7 +3221,7 @@ namespace WMASyncLyric
             retVal = WMMofForm.getSyncLyricByIndexNumber(tsSLAddr, tLList, ref desc, ref contentsType);
             if (retVal == (int)WMAMagicFuncs.enumError.NoProblem || retVal == (int)WMAMagicFuncs.enumError.IsNotTimestampFormatException)
             {
-                retVal = 0;
+                retVal = (int)WMAMagicFuncs.enumError.NoProblem;
             }
             else
             {
@@ -3239,7 +3236,7 @@ namespace WMASyncLyric
                 tLList.TrimExcess();
                 tLList = null;
 
-                ShowMessage((int)retVal);
+                ShowMessage(retVal);
                 return;
             }
 
